@@ -1,0 +1,32 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class Constants : MonoBehaviour {
+
+	public static int StageNo = 1;
+	public static int LevelNo = 1;
+	/// <summary>
+	/// A missing key reads 0, so the first run stores and uses 1 for both stage and level.
+	/// </summary>
+	public static void SetStageAndLevelNumber()
+	{
+		if (PlayerPrefs.GetInt ("StageNo") == 0) 
+		{
+			
+			PlayerPrefs.SetInt ("StageNo", 1);
+			Constants.StageNo = PlayerPrefs.GetInt ("StageNo");	
+		} else
+		{
+			Constants.StageNo = PlayerPrefs.GetInt ("StageNo");	
+		}
+		if (PlayerPrefs.GetInt ("LevelNo") == 0) 
+		{
+			PlayerPrefs.SetInt ("LevelNo", 1);
+			Constants.LevelNo = PlayerPrefs.GetInt ("LevelNo");
+		} else
+		{
+			Constants.LevelNo = PlayerPrefs.GetInt ("LevelNo");
+		}
+	} 
+	
+}
