@@ -90,6 +90,7 @@ public static class Program
 			if (go.GetComponent<Text>() != null) line += " text " + go.GetComponent<Text>().text;
 			if (go.GetComponent<UISlider>() != null) line += " slider " + Num(go.GetComponent<UISlider>().sliderValue);
 			if (go.GetComponent<Image>() != null) line += " fill " + Num(go.GetComponent<Image>().fillAmount);
+			if (go.GetComponent<Camera>() != null) line += " field of view " + Num(go.GetComponent<Camera>().fieldOfView);
 			Console.WriteLine(line);
 		}
 	}

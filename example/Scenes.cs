@@ -56,8 +56,11 @@ public static class Scenes
 		eye.AddComponent<Camera>();
 		GameObject holder = Obj("WeaponHolder", eye, tag: "WeaponManager");
 		holder.AddComponent<WeaponSwitching>();
-		Obj("Pistol", holder).AddComponent<weapon>();
-		Obj("M_16", holder).AddComponent<weapon>();
+		Obj("Pistol", holder).AddComponent<weapon>().fireRate = 0.5f;
+		Obj("M_16", holder).AddComponent<weapon>().fireRate = 0.1f;
+		weapon launcher = Obj("RocketLauncher", holder).AddComponent<weapon>();
+		launcher.fireRate = 1f;
+		launcher.isRocketLauncher = true;
 		GameObject m14 = Obj("M_14", eye);
 		m14.AddComponent<weapon>();
 		ReloadAnimationCorrection reload = m14.AddComponent<ReloadAnimationCorrection>();

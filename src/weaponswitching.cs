@@ -2,6 +2,10 @@ using UnityEngine;
 
 public class WeaponSwitching : MonoBehaviour {
 	public int selectedweapon = 0;
+	// Set while the HUD's Shoot button is held; the active weapon fires while it is set.
+	public bool shooting;
+	public float normalFieldOfView = 60f, zoomFieldOfView = 30f;
+	private bool zoomed;
 	private weapon Pistol, M_16, M_14;
 	void OnEnable()
 	{
@@ -9,7 +13,12 @@ public class WeaponSwitching : MonoBehaviour {
 		M_16 = GameObject.Find ("Player/FirstPersonCharacter/WeaponHolder/M_16").GetComponent<weapon> ();
 		M_14 = GameObject.Find ("Player/FirstPersonCharacter/M_14").GetComponent<weapon> ();
 	}
-	public void WeaponChange()
+	void Start()
+	{
+		// Only the selected weapon stays active from the first frame.
+		selectWeapon();
+	}
+	public void ChangeWeapon()
 	{
 		int previousselectedweapon = selectedweapon;
 		
@@ -33,8 +42,34 @@ public class WeaponSwitching : MonoBehaviour {
 			selectWeapon();
 		}
 	}
+	public void SelectedWeaponUpdate(int weaponIndex)
+	{
+		selectedweapon = weaponIndex;
+		selectWeapon();
+	}
+	void Shoot()
+	{
+		shooting = true;
+	}
+	void StopShoot()
+	{
+		shooting = false;
+	}
+	// Toggles the main camera between its normal and zoomed field of view.
+	void Zoom()
+	{
+		zoomed = !zoomed;
+		Camera.main.fieldOfView = zoomed ? zoomFieldOfView : normalFieldOfView;
+	}
+	void DisableZoom()
+	{
+		zoomed = false;
+		Camera.main.fieldOfView = normalFieldOfView;
+	}
 	private void selectWeapon()
 	{
+		// The HUD reads this back to remember the weapon of the post it leaves.
+		PlayerPrefs.SetInt("SelectedWeaponOfPlayer", selectedweapon);
 		int i =0;
 		// Child order sets the index, and only the selected child stays active.
 		foreach(Transform weapon in this.transform)

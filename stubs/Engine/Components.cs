@@ -142,6 +142,22 @@ namespace UnityEngine
 
 		public static Collider[] OverlapSphere(Vector3 position, float radius) =>
 			Active().Where(c => Vector3.Distance(c.transform.position, position) <= c.radius + radius).ToArray();
+
+		/// <summary>The nearest collider that the ray meets within maxDistance; a ray that starts inside a collider passes through it.</summary>
+		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance)
+		{
+			hitInfo = new RaycastHit { distance = maxDistance };
+			Vector3 ray = direction.normalized;
+			foreach (Collider c in Active())
+			{
+				Vector3 toCentre = c.transform.position - origin;
+				float along = Vector3.Dot(toCentre, ray), miss = toCentre.magnitude * toCentre.magnitude - along * along;
+				if (toCentre.magnitude <= c.radius || along < 0f || miss > c.radius * c.radius) continue;
+				float distance = along - (float)Math.Sqrt(c.radius * c.radius - miss);
+				if (distance <= hitInfo.distance) hitInfo = new RaycastHit { collider = c, distance = distance };
+			}
+			return hitInfo.collider != null;
+		}
 	}
 }
 
