@@ -33,6 +33,7 @@ public static class Program
 			Console.WriteLine("no active object " + w[1]);
 			return true;
 		}
+		Action act = null;
 		switch (w[0])
 		{
 			case "quit":
@@ -47,14 +48,14 @@ public static class Program
 				Engine.Press(key);
 				break;
 			case "tap" when w.Length == 2:
-				go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+				act = () => go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
 				break;
 			case "press" when w.Length == 2:
 			case "release" when w.Length == 2:
-				go.SendMessage("OnPress", w[0] == "press", SendMessageOptions.DontRequireReceiver);
+				act = () => go.SendMessage("OnPress", w[0] == "press", SendMessageOptions.DontRequireReceiver);
 				break;
 			case "send" when w.Length == 3:
-				go.SendMessage(w[2]);
+				act = () => go.SendMessage(w[2]);
 				break;
 			case "send" when w.Length == 4:
 				object arg = Argument(w[3]);
@@ -63,13 +64,13 @@ public static class Program
 					Console.WriteLine("no active object " + w[3]);
 					return true;
 				}
-				go.SendMessage(w[2], arg);
+				act = () => go.SendMessage(w[2], arg);
 				break;
 			default:
 				Console.WriteLine("unknown command: " + line);
 				return true;
 		}
-		Engine.Frame(FrameSeconds);
+		Engine.Frame(FrameSeconds, act);
 		return true;
 	}
 

@@ -17,13 +17,13 @@ public class AdsManager
 
 public class AdmobVNTIS : MonoBehaviour
 {
-	public void showBanner() => Engine.Print("ads: show banner");
-	public void hideBanner() => Engine.Print("ads: hide banner");
+	public void showBanner() => Engine.Print("ads: show admob banner");
+	public void hideBanner() => Engine.Print("ads: hide admob banner");
 }
 
 public class AdmobVNTIS_Interstitial : MonoBehaviour
 {
-	public void showInterstitial() => Engine.Print("ads: show interstitial");
+	public void showInterstitial() => Engine.Print("ads: show admob interstitial");
 }
 
 namespace GoogleMobileAds.Api

@@ -312,6 +312,7 @@ namespace UnityEngine
 		public static void LoadScene(int index)
 		{
 			live = false;
+			foreach (GameObject go in objects) go.destroyed = true;
 			objects = new List<GameObject>();
 			routines.Clear();
 			destroys.Clear();
@@ -328,7 +329,8 @@ namespace UnityEngine
 		/// <summary>Holds a key down for the next frame.</summary>
 		public static void Press(KeyCode key) => pressed.Add(key);
 
-		public static void Frame(float seconds)
+		/// <summary>One frame; input (the host's taps and messages) comes after the Starts, before the Updates.</summary>
+		public static void Frame(float seconds, Action input = null)
 		{
 			frameCount++;
 			Time.deltaTime = seconds * Time.timeScale;
@@ -339,6 +341,7 @@ namespace UnityEngine
 			List<Behaviour> all = Live().SelectMany(g => g.components.OfType<Behaviour>()).ToList();
 			foreach (Behaviour b in all)
 				if (!b.started && Running(b)) { b.started = true; Call(b, "Start"); }
+			input?.Invoke();
 			foreach (Behaviour b in all)
 				if (b.started && Running(b)) Call(b, "Update");
 			foreach (Routine r in routines.ToList())
