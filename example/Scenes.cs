@@ -160,7 +160,7 @@ public static class Scenes
 		foreach (FieldInfo f in typeof(EnemyPosition).GetFields()) f.SetValue(groups, Obj(f.Name, enemies, active: false));
 
 		// The enemies: three soldiers, a tank, and two on the ground; and one helper.
-		Soldier("Marine_Troop_gun", posts[1], -5, "MG_TwoHands_shooting_squat", "MG_Combat_mode_squat", "MG_Combat_run", "MG_Die_on_belt");
+		Soldier("Marine_Troop_gun", posts[2], -5, "MG_TwoHands_shooting_squat", "MG_Combat_mode_squat", "MG_Combat_run", "MG_Die_on_belt");
 		Soldier("Marine_Troop_rifle", posts[0], 0, "Fire_standing", "Pointing_standing", "Run", "Daying_on_belt");
 		GameObject rocketMan = Soldier("Marine_Troop_RocketGun", targetTruck, 5, "MRG_Fire_standing", "MRG_Pointing_standing", "MRG_Run", "MRG_Daying_on_belt");
 		LaunchRocket launch = rocketMan.AddComponent<LaunchRocket>();

@@ -36,12 +36,13 @@ public class AmmuCanvas : MonoBehaviour
 	 	
 	void IncreaseAmmu()	
 	{		
-		// Acts only while health is above 0 and below 100, and the pool is above 0 and at most 50.
-		if((playerHealthThis.playerHealth > 0.0f && playerHealthThis.playerHealth < 100.0f) && (Ammunition > 0 && Ammunition <= 50 )) 
+		// Acts only while health is above 0 and below 1 (a full bar), and the pool is above 0 and at
+		// most 50. The pool counts health points out of 100.
+		if((playerHealthThis.playerHealth > 0.0f && playerHealthThis.playerHealth < 1.0f) && (Ammunition > 0 && Ammunition <= 50 )) 
 		{
-			// Example: with health 40 and a pool of 50, the deduction is 60, so all 50 go to
+			// Example: with health 0.4 and a pool of 50, the deduction is 60, so all 50 go to
 			// healing and the pool empties.
-			AmmuToDeduct = (100.0f - playerHealthThis.playerHealth);
+			AmmuToDeduct = (100.0f - playerHealthThis.playerHealth * 100.0f);
 			if(AmmuToDeduct > Ammunition)
 			{
 				healthChange = Ammunition;
@@ -50,9 +51,9 @@ public class AmmuCanvas : MonoBehaviour
 			else
 			{
 				Ammunition = Ammunition - AmmuToDeduct;
-				healthChange = Ammunition;
+				healthChange = AmmuToDeduct;
 			}
-			playerMaster.CallEventHealthIncrease(healthChange);
+			playerMaster.CallEventHealthIncrease(healthChange / 100.0f);
 			SetUI();		
 			// An empty pool hides this canvas, which also stops Update from reading the key.
 			if(Ammunition == 0)

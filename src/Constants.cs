@@ -6,7 +6,8 @@ public class Constants : MonoBehaviour {
 	public static int StageNo = 1;
 	public static int LevelNo = 1;
 	/// <summary>
-	/// A missing key reads 0, so the first run stores and uses 1 for both stage and level.
+	/// A missing key reads 0, so the first run stores and uses 1 for both stage and level. The level
+	/// is kept under "MyLevel", which WholeGameManager sets up.
 	/// </summary>
 	public static void SetStageAndLevelNumber()
 	{
@@ -19,13 +20,13 @@ public class Constants : MonoBehaviour {
 		{
 			Constants.StageNo = PlayerPrefs.GetInt ("StageNo");	
 		}
-		if (PlayerPrefs.GetInt ("LevelNo") == 0) 
+		if (PlayerPrefs.GetInt ("MyLevel") == 0) 
 		{
-			PlayerPrefs.SetInt ("LevelNo", 1);
-			Constants.LevelNo = PlayerPrefs.GetInt ("LevelNo");
+			PlayerPrefs.SetInt ("MyLevel", 1);
+			Constants.LevelNo = PlayerPrefs.GetInt ("MyLevel");
 		} else
 		{
-			Constants.LevelNo = PlayerPrefs.GetInt ("LevelNo");
+			Constants.LevelNo = PlayerPrefs.GetInt ("MyLevel");
 		}
 	} 
 	

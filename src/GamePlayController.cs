@@ -229,14 +229,14 @@ public class GamePlayController : MonoBehaviour {
 			pausePanel.SetActive(false);
 		}
 		
-		else if(tempGO.name == replayButton.name)
+		else if(tempGO.name == replayButton.name || tempGO.name == retryLevelButton.name)
 		{
 			ourAds.SendMessage("HideAdmobBanner",SendMessageOptions.DontRequireReceiver );
 			Application.LoadLevel(Application.loadedLevel);
 			
 		}
 		
-		else if(tempGO.name == mainMenuButton.name)
+		else if(tempGO.name == mainMenuButton.name || tempGO.name == mainMenuFromLosePanel.name || tempGO.name == mainMenuFromLevelUp.name)
 		{
 			
 			Application.LoadLevel(0);
@@ -258,7 +258,8 @@ public class GamePlayController : MonoBehaviour {
 		
 		else if(tempGO.name == nextLevelButton.name)
 		{
-			// This reloads the scene by name, so "next level" replays the current scene.
+			// The next level is stored first; reloading the scene by name then sets it up.
+			PlayerPrefs.SetInt("MyLevel", PlayerPrefs.GetInt("MyLevel")+1);
 			Application.LoadLevel(Application.loadedLevelName);
 			
 		}
