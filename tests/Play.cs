@@ -21,6 +21,14 @@ static class Play
 		Engine.Frame(Program.FrameSeconds);
 	}
 
+	/// <summary>Starts the battle at a stored level.</summary>
+	public static void Level(int level)
+	{
+		PlayerPrefs.DeleteAll();
+		PlayerPrefs.SetInt("MyLevel", level);
+		Load(1, false);
+	}
+
 	public static void Do(params string[] commands)
 	{
 		foreach (string command in commands) Program.Do(command);

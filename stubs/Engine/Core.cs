@@ -149,12 +149,12 @@ namespace UnityEngine
 				MethodInfo m = Engine.Method(b.GetType(), methodName);
 				if (m == null) continue;
 				ParameterInfo[] ps = m.GetParameters();
+				received = true;
 				if (ps.Length == 1 && !(hasValue && (value == null ? !ps[0].ParameterType.IsValueType : ps[0].ParameterType.IsInstanceOfType(value))))
 				{
 					Debug.LogError("SendMessage " + methodName + " on " + name + ": " + (hasValue ? value?.GetType().Name ?? "null" : "no value") + " does not fit " + ps[0].ParameterType.Name);
 					continue;
 				}
-				received = true;
 				Engine.Invoke(b, m, ps.Length == 1 ? new[] { value } : null);
 			}
 			if (!received && options == SendMessageOptions.RequireReceiver) Debug.LogError("SendMessage " + methodName + " has no receiver on " + name);
