@@ -8,29 +8,27 @@ public class EnemyTests
 	{
 		Play.Load(1);
 		Play.Do("wait 3.4");
-		Assert.Equal(1f, Play.Get<UISlider>("Post2Bar").sliderValue);
+		Assert.Equal(1f, Play.Bar("Post2Bar"));
 		Play.Do("wait 0.2");
 		Assert.InRange(Play.Find("Tank").transform.position.z, 34.5f, 35.5f);
-		Assert.Equal(0.997f, Play.Get<UISlider>("Post2Bar").sliderValue, 4);
+		Assert.Equal(0.997f, Play.Bar("Post2Bar"), 4);
 		Assert.Equal(1, Play.Saw("play tank shot"));
 		Play.Do("wait 3.2");
-		Assert.Equal(0.994f, Play.Get<UISlider>("Post2Bar").sliderValue, 4);
+		Assert.Equal(0.994f, Play.Bar("Post2Bar"), 4);
 
 		Play.Do("send Tank/EnemyBody GetDamage", "send Tank GetDamageByRocket", "send Tank GetDamageByRocket", "wait 4");
 		Assert.Equal("Wave1Killed", Play.Find("Tank").tag);
 		Assert.Equal(1, WaveController.TotalSoildersKilled);
 		Assert.NotNull(Play.Find("Tank/TankFire"));
-		Assert.Equal(0.994f, Play.Get<UISlider>("Post2Bar").sliderValue, 4);
+		Assert.Equal(0.994f, Play.Bar("Post2Bar"), 4);
 	}
-
-	static float Bar(string name) => Play.Get<UISlider>(name).sliderValue;
 
 	[Fact]
 	public void SoldiersRunUpHitTheirTargetsAgainAndAnEmptyBarEndsTheGameOnce()
 	{
 		Play.Load(1);
 		Play.Do("wait 3.5");
-		Assert.Equal(1f, Bar("Post1Bar"));
+		Assert.Equal(1f, Play.Bar("Post1Bar"));
 		bool flashed = false;
 		for (int frame = 0; frame < 15; frame++)
 		{
@@ -41,9 +39,9 @@ public class EnemyTests
 		Assert.Null(Play.Find("Marine_Troop_rifle/GunLight"));
 		Assert.True(Play.Get<Animation>("Marine_Troop_rifle").IsPlaying("Fire_standing"));
 		Assert.InRange(Play.Find("Marine_Troop_rifle").transform.position.z, 22.5f, 23.5f);
-		Assert.Equal(0.997f, Bar("Post1Bar"), 4);
-		Assert.Equal(0.998f, Bar("Post3Bar"), 4);
-		Assert.Equal(0.995f, Bar("TruckBar"), 4);
+		Assert.Equal(0.997f, Play.Bar("Post1Bar"), 4);
+		Assert.Equal(0.998f, Play.Bar("Post3Bar"), 4);
+		Assert.Equal(0.995f, Play.Bar("TruckBar"), 4);
 		Assert.Equal(1, Play.Saw("play Marine_Troop_rifle shot 2"));
 		Assert.Equal(1, Play.Saw("play Marine_Troop_gun shot 1"));
 		Vector3 push = Play.Find("Rocket(Clone)").GetComponent<Rigidbody>().velocity;
@@ -51,7 +49,7 @@ public class EnemyTests
 		Play.Do("wait 0.4");
 		Assert.NotNull(Play.Find("Post1Blink/Icon"));
 		Play.Do("wait 2");
-		Assert.Equal(0.994f, Bar("Post1Bar"), 4);
+		Assert.Equal(0.994f, Play.Bar("Post1Bar"), 4);
 
 		Play.Do("send GamePlay Player3Damaged 100.0", "send GamePlay Player1Damaged 100.0", "wait 1");
 		Assert.NotNull(Play.Find("GameOverPanel"));
@@ -68,9 +66,9 @@ public class EnemyTests
 		Play.Get<EnemyController>("Marine_Troop_gun").targetToLookAt = Play.Find("TargetTruck");
 		Play.Get<EnemyController>("Marine_Troop_RocketGun").targetToLookAt = Play.Find("Truck");
 		Play.Do("wait 4");
-		Assert.Equal(0.997f, Bar("Post4Bar"), 4);
-		Assert.Equal(0.999f, Bar("TruckBar"), 4);
-		Assert.Equal(1f, Bar("Post1Bar"));
+		Assert.Equal(0.997f, Play.Bar("Post4Bar"), 4);
+		Assert.Equal(0.999f, Play.Bar("TruckBar"), 4);
+		Assert.Equal(1f, Play.Bar("Post1Bar"));
 		Assert.Null(Play.Find("Rocket(Clone)"));
 	}
 

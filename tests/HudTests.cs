@@ -44,8 +44,6 @@ public class HudTests
 		Assert.Equal(0, Application.loadedLevel);
 	}
 
-	static float Bar(string name) => Play.Get<UISlider>(name).sliderValue;
-
 	[Fact]
 	public void PostsMoveThePlayerShowTheirSpriteAndKeepTheirAim()
 	{
@@ -66,10 +64,10 @@ public class HudTests
 	{
 		Play.Load(1);
 		Play.Do("send GamePlay Player1Damaged 50.0", "send GamePlay Player4Damaged 10.0", "send GamePlay TargetObject 30.0");
-		Assert.Equal(0.5f, Bar("Post1Bar"));
-		Assert.Equal(0.7f, Bar("TruckBar"));
+		Assert.Equal(0.5f, Play.Bar("Post1Bar"));
+		Assert.Equal(0.7f, Play.Bar("TruckBar"));
 		Play.Do("send GamePlay AddHealth 5.0");
-		foreach (string bar in new[] { "Post1Bar", "Post2Bar", "Post3Bar", "Post4Bar", "TruckBar" }) Assert.Equal(1f, Bar(bar));
+		foreach (string bar in new[] { "Post1Bar", "Post2Bar", "Post3Bar", "Post4Bar", "TruckBar" }) Assert.Equal(1f, Play.Bar(bar));
 	}
 
 	[Fact]

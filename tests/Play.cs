@@ -36,5 +36,6 @@ static class Play
 
 	public static GameObject Find(string path) => GameObject.Find(path);
 	public static T Get<T>(string path) => GameObject.Find(path).GetComponent<T>();
+	public static float Bar(string path) => Get<UISlider>(path).sliderValue;
 	public static int Saw(string text) => Engine.Log.Count(line => line.Contains(text));
 }
