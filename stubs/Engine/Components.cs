@@ -138,7 +138,7 @@ namespace UnityEngine
 
 	public static class Physics
 	{
-		internal static List<Collider> Active() => Engine.objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Collider>()).ToList();
+		internal static List<Collider> Active() => Engine.Live().SelectMany(g => g.components.OfType<Collider>()).ToList();
 
 		public static Collider[] OverlapSphere(Vector3 position, float radius) =>
 			Active().Where(c => Vector3.Distance(c.transform.position, position) <= c.radius + radius).ToArray();

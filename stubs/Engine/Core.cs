@@ -144,7 +144,7 @@ namespace UnityEngine
 		internal void Send(string methodName, bool hasValue, object value, SendMessageOptions options)
 		{
 			bool received = false;
-			foreach (MonoBehaviour b in (activeInHierarchy ? components : new List<Component>()).OfType<MonoBehaviour>().ToList())
+			if (activeInHierarchy) foreach (MonoBehaviour b in components.OfType<MonoBehaviour>().ToList())
 			{
 				MethodInfo m = Engine.Method(b.GetType(), methodName);
 				if (m == null) continue;
@@ -376,7 +376,7 @@ namespace UnityEngine
 			catch (Exception e) { Debug.LogError(e); return false; }
 		}
 
-		static IEnumerable<GameObject> Live() => objects.Where(g => g.activeInHierarchy).ToList();
+		internal static List<GameObject> Live() => objects.Where(g => g.activeInHierarchy).ToList();
 		static bool Running(Behaviour b) => b.enabled && b.gameObject.activeInHierarchy && b.gameObject.inScene;
 
 		// Two colliders that start to overlap each get OnTriggerEnter with the other.
