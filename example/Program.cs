@@ -92,6 +92,7 @@ public static class Program
 			if (go.GetComponent<UISlider>() != null) line += " slider " + Num(go.GetComponent<UISlider>().sliderValue);
 			if (go.GetComponent<Image>() != null) line += " fill " + Num(go.GetComponent<Image>().fillAmount);
 			if (go.GetComponent<Camera>() != null) line += " field of view " + Num(go.GetComponent<Camera>().fieldOfView);
+			if (go.GetComponent<AudioSource>() != null && go.GetComponent<AudioSource>().isPlaying) line += " playing at volume " + Num(go.GetComponent<AudioSource>().volume);
 			Console.WriteLine(line);
 		}
 	}

@@ -9,7 +9,7 @@ public class BgMusicSetting : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("BGSound") == 1) {
 		
 			audioSource.Play ();
-			audioSource.volume = 0.0f;
+			audioSource.volume = 1.0f;
 		}
 }	
 	

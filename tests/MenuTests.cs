@@ -65,6 +65,7 @@ public class MenuTests
 		Play.Load(1, false);
 		Assert.Equal(0, Play.Saw("menu music"));
 		Assert.Equal(1, Play.Saw("play battle music"));
+		Assert.Equal(1f, Play.Get<AudioSource>("Music").volume);
 		Play.Do("key Escape");
 		Assert.True(Engine.QuitRequested);
 	}
