@@ -5,10 +5,6 @@ public class OurAdController : MonoBehaviour {
 	private AdmobVNTIS banner;//Access banner adview controling functions
 	private AdmobVNTIS_Interstitial AdmobInter;
 	
-	public OurAdController(){
-
-	}
-
 	void Start(){
 
 		//Load up admob banners

@@ -1,7 +1,6 @@
 using UnityEngine;
 
 public class exit : MonoBehaviour {
-	public exit (){}
 	// Use this for initialization
 	void Start () {
 		

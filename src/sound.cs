@@ -1,7 +1,6 @@
 using UnityEngine;
 
 public class sound : MonoBehaviour {
-	public sound (){}
 	public GameObject mute;
 	// Use this for initialization
 	void Start () {
